@@ -31,8 +31,7 @@ public class HeroScreenTests
 		screen.Next ();
 		Assert.Equal ("Hero 0", screen.characterImage.sprite.name);
 		screen.Previous ();
-		screen.Previous ();
-		Assert.Equal ("Hero 20", screen.characterImage.sprite.name);
+		Assert.Equal ("Hero 21", screen.characterImage.sprite.name);
 	}
 
 	[Fact]
